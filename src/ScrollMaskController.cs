@@ -1,0 +1,32 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ScrollMaskController : MonoBehaviour {
+
+	private GameController gameController;
+
+	void Start () {
+		GameObject objGameController = GameObject.FindWithTag("GameController");
+		if (objGameController != null) {
+			gameController = objGameController.GetComponent<GameController>();
+		}
+	}
+
+	/// <summary>
+	/// The image and mask show only while menuState is 6. Every other state hides them, and this is
+	/// checked each frame.
+	/// </summary>
+	void Update () {
+		if (gameController.menuState == 6) {
+			Image image2 = GetComponent<Image>();
+			image2.enabled = true;
+			Mask mask2 = GetComponent<Mask>();
+			mask2.enabled = true;
+		} else {
+			Image image2 = GetComponent<Image>();
+			image2.enabled = false;
+			Mask mask2 = GetComponent<Mask>();
+			mask2.enabled = false;
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ScrollRectController : MonoBehaviour {
+
+	private GameController gameController;
+
+	void Start () {
+		GameObject objGameController = GameObject.FindWithTag("GameController");
+		if (objGameController != null) {
+			gameController = objGameController.GetComponent<GameController>();
+		}
+	}
+
+	void Update () {
+		// The scroll view and its image work only in menuState 6. Disabling the ScrollRect in
+		// other states stops it taking drag input behind other menus.
+		if (gameController.menuState == 6) {
+			Image image2 = GetComponent<Image>();
+			image2.enabled = true;
+			ScrollRect scrollRect2 = GetComponent<ScrollRect>();
+			scrollRect2.enabled = true;
+		} else {
+			Image image2 = GetComponent<Image>();
+			image2.enabled = false;
+			ScrollRect scrollRect2 = GetComponent<ScrollRect>();
+			scrollRect2.enabled = false;
+		}
+	}
+}

@@ -1,0 +1,56 @@
+using UnityEngine;
+
+/// <summary>
+/// Gives each towel one of twelve textures at spawn, with each equally likely.
+/// </summary>
+public class TowelController : MonoBehaviour {
+	
+	public Texture skin001;
+	public Texture skin002;
+	public Texture skin003;
+	public Texture skin004;
+	public Texture skin005;
+	public Texture skin006;
+	public Texture skin007;
+	public Texture skin008;
+	public Texture skin009;
+	public Texture skin010;
+	public Texture skin011;
+	public Texture skin012;
+
+	void Start () {
+		// The upper bound of 12 is exclusive, so n is 0–11. A new skin needs a higher bound and
+		// another branch.
+		int n = Random.Range(0,12);
+		Renderer rndr = GetComponent<MeshRenderer>();
+		if (n==0) {
+			rndr.material.mainTexture = skin001;
+		} else if (n==1) {
+			rndr.material.mainTexture = skin002;
+		} else if (n==2) {
+			rndr.material.mainTexture = skin003;
+		} else if (n==3) {
+			rndr.material.mainTexture = skin004;
+		} else if (n==4) {
+			rndr.material.mainTexture = skin005;
+		} else if (n==5) {
+			rndr.material.mainTexture = skin006;
+		} else if (n==6) {
+			rndr.material.mainTexture = skin007;
+		} else if (n==7) {
+			rndr.material.mainTexture = skin008;
+		} else if (n==8) {
+			rndr.material.mainTexture = skin009;
+		} else if (n==9) {
+			rndr.material.mainTexture = skin010;
+		} else if (n==10) {
+			rndr.material.mainTexture = skin011;
+		} else if (n==11) {
+			rndr.material.mainTexture = skin012;
+		}
+	}
+
+	void Update () {
+
+	}
+}
