@@ -7,40 +7,6 @@ using UnityEngine.UI;
 using UnityEngine.Purchasing;
 using UnityEngine.Advertisements;
 
-/// <summary>
-/// Everything in this class is written to and read from "game.sav" by BinaryFormatter. Renaming or
-/// removing a field changes the stored layout, and older save files may then fail to load.
-/// </summary>
-[Serializable]
-class SaveData{
-	public int coinBuyTallyA;
-	public int coinBuyTallyB;
-	public int coinBuyTallyC;
-	public int coinBuyTallyD;
-	public bool handTutorialDone;
-	public bool levelTutorialDone;
-	public bool chestTutorialDone;
-	public bool shadowsOn;
-	public bool resolutionOn;
-	public DateTime lastAd;
-	public DateTime lastGift;
-	public DateTime lastScore;
-	public DateTime lastInGame;
-	public int adIncriment;
-	public int coinsGathered;
-	public int coinsScored;
-	public int saveCoin;
-	public int saveScore;
-	public int saveTreat;
-	public int saveBall;
-	public int saveClock;
-	/// <summary>
-	/// One row per clothing item. Column 0 holds the unlocked flag and column 1 the toggledOn flag.
-	/// The 133 rows must match the size of clothingUnlocks and the loops in Save and Load.
-	/// </summary>
-	public bool[,] saveUnlocks = new bool[133, 2];
-}
-
 //only lets the save file types through when loading
 sealed class SaveDataBinder : SerializationBinder{
 	/// <summary>
@@ -240,6 +206,7 @@ public class GameController : MonoBehaviour{
 	private int[,,] waveData;
 	//menu state control
 	public int menuState;
+	public bool freezeCamera;
 	public int transitionCount;
 	//FPS check
 	public float updateInterval;
@@ -1926,7 +1893,7 @@ public class GameController : MonoBehaviour{
 		data.saveTreat = treatTotal;
 		data.saveBall = ballTotal;
 		data.saveClock = clockTotal;
-		// The fixed 133 must match both clothingUnlocks.Length and the rows of saveUnlocks.
+		// The fixed 133 must match clothingUnlocks.Length and stay within the rows of saveUnlocks.
 		for (int i = 0; i < 133; i++) {
 			data.saveUnlocks[i,0] = clothingUnlocks[i].unlocked;
 			data.saveUnlocks[i,1] = clothingUnlocks[i].toggledOn;
