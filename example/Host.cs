@@ -91,10 +91,14 @@ public class Host {
 	/// </summary>
 	public static GameObject find(string name){
 		return Engine.Find (name) ?? UnityEngine.Object.FindObjectsOfType<Text> ()
-			.FirstOrDefault (t => t.name == "ButtonText" && t.text == name && t.transform.parent.GetComponent<Button> () != null)?.transform.parent.gameObject;
+			.FirstOrDefault (t => t.gameObject.name == "ButtonText" && t.text == name && t.transform.parent.GetComponent<Button> () != null)?.transform.parent.gameObject;
 	}
 
+	// Children are listed when they or theirs carry a text or an image.
 	static void show(Transform t, StringBuilder output, string indent){
+		if (indent.Length > 0 && t.gameObject.GetComponentsInChildren<Graphic> ().Length == 0) {
+			return;
+		}
 		output.Append (indent + t.gameObject.name + " at " + t.position);
 		if (t is RectTransform rect) {
 			output.Append (" anchored " + rect.anchoredPosition);

@@ -204,6 +204,7 @@ public static class Scene {
 			go.AddComponent<RectTransform> ();
 		}
 		go.transform.SetParent (parent);
+		go.transform.localPosition = Vector3.zero;
 		return go;
 	}
 

@@ -144,8 +144,8 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
 			hitInfo = new RaycastHit { distance = float.MaxValue };
-			foreach (Collider c in Object.FindObjectsOfType<Collider>()) {
-				if ((layerMask & (1 << c.gameObject.layer)) == 0 || ray.direction.y == 0f) {
+			foreach (Collider c in Engine.scene.Where(g => !g.destroyed && (layerMask & (1 << g.layer)) != 0).SelectMany(g => g.GetComponents<Collider>())) {
+				if (ray.direction.y == 0f) {
 					continue;
 				}
 				float t = (c.transform.position.y - ray.origin.y) / ray.direction.y;

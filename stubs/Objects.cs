@@ -91,6 +91,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
 		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
+		public T[] GetComponentsInChildren<T>() { return Engine.Tree(transform).SelectMany(t => t.gameObject.GetComponents<T>()).ToArray(); }
 		public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 
 		public static GameObject FindWithTag(string tag)
