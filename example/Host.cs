@@ -20,7 +20,8 @@ public class Host {
 	}
 
 	/// <summary>
-	/// Carries out one command line and returns what it prints, the status line last.
+	/// Carries out one command line and returns what it prints, the status line last. A tap reaches
+	/// an enabled button that is at least partly on the screen (within 200 pixels of it).
 	/// </summary>
 	public string Command(string line){
 		string[] words = line.Trim ().Split (' ', 2, StringSplitOptions.RemoveEmptyEntries);
@@ -41,8 +42,9 @@ public class Host {
 			Input.mouseHeld = words[0] == "press";
 			break;
 		case "tap":
-			Button button = find (argument)?.GetComponent<Button> ();
-			if (button != null && button.enabled) {
+			Button button = find (argument)?.GetComponentsInChildren<Button> ().FirstOrDefault ();
+			Vector3 at = button != null ? button.transform.position : Vector3.zero;
+			if (button != null && button.enabled && at.x > -200f && at.x < Screen.width + 200f && at.y > -200f && at.y < Screen.height + 200f) {
 				button.onClick.Invoke ();
 			} else {
 				output.AppendLine (argument + ": nothing to tap");

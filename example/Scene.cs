@@ -150,11 +150,11 @@ public static class Scene {
 		button<UICancelButtonController> ("CancelButton", null);
 		button<UIWipeSaveButtonController> ("WipeSaveButton", null);
 		UIPointsButtonController points = reward<UIPointsButtonController> ("PointsButton");
-		points.GetComponent<Button> ().onClick.AddListener (points.on_click);
+		points.transform.Find ("PointsAdButton").GetComponent<Button> ().onClick.AddListener (points.on_click);
 		UIFreeButtonController free = reward<UIFreeButtonController> ("FreeButton");
-		free.GetComponent<Button> ().onClick.AddListener (free.on_click);
+		free.transform.Find ("PointsAdButton").GetComponent<Button> ().onClick.AddListener (free.on_click);
 		UIAdButtonController ad = reward<UIAdButtonController> ("AdButton");
-		ad.GetComponent<Button> ().onClick.AddListener (ad.on_click);
+		ad.transform.Find ("PointsAdButton").GetComponent<Button> ().onClick.AddListener (ad.on_click);
 		GameObject bigChest = button<UIBigChestButtonController> ("BigChest", null);
 		GameObject chestItem = ui<Text, UIChestItemController> ("ChestItem");
 		child<Image> (chestItem, "ItemIcon");
@@ -314,11 +314,12 @@ public static class Scene {
 		return go;
 	}
 
+	// The button is the PointsAdButton image, which the script moves away while it can't be used.
 	static TScript reward<TScript>(string name) where TScript : Component, new(){
-		GameObject go = button<TScript> (name, null);
+		GameObject go = ui<Image, TScript> (name);
 		child<Text> (go, "Text");
 		child<Image> (go, "CoinIcon");
-		child<Image> (go, "PointsAdButton");
+		add<Button> (child<Image> (go, "PointsAdButton"));
 		child<Text> (go, "CoinPlusText");
 		child<Image> (go, "Hand");
 		return go.GetComponent<TScript> ();

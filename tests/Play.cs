@@ -30,8 +30,33 @@ public class Play : IDisposable {
 		return string.Join ("\n", commands.Select (host.Command));
 	}
 
+	// From the intro through a run that ends with the given score, to the game over screen.
+	public void GameOver(int score){
+		Do ("frames 70", "tap StartButton", "frames 1");
+		game.scoreTotal = score;
+		foreach (CorgiController corgi in UnityEngine.Object.FindObjectsOfType<CorgiController> ()) {
+			corgi.isDead = true;
+		}
+		Do ("frames 30");
+	}
+
+	public string Text(string objectName, string child){
+		return Engine.Find (objectName).transform.Find (child).GetComponent<UnityEngine.UI.Text> ().text;
+	}
+
+	// What the save file holds, read back by a new start of the game.
+	public GameController Saved(){
+		Start ();
+		Do ("frames 1");
+		return game;
+	}
+
 	public T Field<T>(object target, string name){
 		return (T)target.GetType ().GetField (name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue (target);
+	}
+
+	public object Call(object target, string name, params object[] arguments){
+		return target.GetType ().GetMethod (name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke (target, arguments);
 	}
 
 	public void Dispose(){
