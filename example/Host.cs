@@ -107,7 +107,7 @@ public class Host {
 		}
 		foreach (Graphic g in t.gameObject.GetComponents<Graphic> ()) {
 			output.Append (g is Text text ? " text \"" + text.text.Replace ("\n", "\\n") + "\"" : " sprite " + (g as Image).sprite);
-			output.Append (g.enabled ? "" : " (hidden)");
+			output.Append ((g.enabled ? "" : " (hidden)") + (g.targetAlpha < 1f ? " (faded)" : ""));
 		}
 		output.AppendLine ();
 		for (int i = 0; i < t.childCount; i++) {

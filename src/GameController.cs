@@ -1842,6 +1842,7 @@ public class GameController : MonoBehaviour{
 		coinTotal = 0;
 		update_coin_total ();
 		//wipe playable stuff
+		scoreTotal = 0;
 		highScoreTotal = 0;
 		treatTotal = 0;
 		ballTotal = 0;

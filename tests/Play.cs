@@ -34,6 +34,7 @@ public class Play : IDisposable {
 	public void GameOver(int score){
 		Do ("frames 70", "tap StartButton", "frames 1");
 		game.scoreTotal = score;
+		game.update_score_total ();
 		foreach (CorgiController corgi in UnityEngine.Object.FindObjectsOfType<CorgiController> ()) {
 			corgi.isDead = true;
 		}
