@@ -16,7 +16,7 @@ namespace UnityEngine
 		public Texture mainTexture;
 	}
 
-	public enum LightShadows { None, Hard, Soft }
+	public enum LightShadows { None, Hard }
 
 	public class Light : Behaviour
 	{
@@ -116,7 +116,7 @@ namespace UnityEngine
 		public GameObject gameObject;
 	}
 
-	public enum RigidbodyConstraints { None = 0, FreezeRotation = 112 }
+	public enum RigidbodyConstraints { None }
 
 	public class Rigidbody : Component
 	{

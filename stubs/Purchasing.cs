@@ -6,10 +6,10 @@ using System.Linq;
 
 namespace UnityEngine.Purchasing
 {
-	public enum ProductType { Consumable, NonConsumable, Subscription }
-	public enum PurchaseProcessingResult { Complete, Pending }
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
-	public enum PurchaseFailureReason { PurchasingUnavailable, ProductUnavailable, UserCancelled, PaymentDeclined, Unknown }
+	public enum ProductType { Consumable }
+	public enum PurchaseProcessingResult { Complete }
+	public enum InitializationFailureReason { PurchasingUnavailable }
+	public enum PurchaseFailureReason { PaymentDeclined }
 
 	public interface IPurchasingModule { }
 	public interface IExtensionProvider { }
@@ -36,7 +36,6 @@ namespace UnityEngine.Purchasing
 	public class ProductDefinition
 	{
 		public string id;
-		public ProductType type;
 	}
 
 	public class Product
@@ -65,7 +64,7 @@ namespace UnityEngine.Purchasing
 
 		public ConfigurationBuilder AddProduct(string id, ProductType type)
 		{
-			products.all.Add(new Product { definition = new ProductDefinition { id = id, type = type } });
+			products.all.Add(new Product { definition = new ProductDefinition { id = id } });
 			return this;
 		}
 	}

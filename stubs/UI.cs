@@ -76,7 +76,6 @@ namespace UnityEngine.UI
 	{
 		public RectTransform content;
 		public Vector2 velocity;
-		public float decelerationRate = 0.135f;
 		bool dragging;
 
 		public void OnBeginDrag(PointerEventData eventData) { dragging = enabled; }
@@ -98,14 +97,14 @@ namespace UnityEngine.UI
 			}
 		}
 
-		// After a drag the content glides on, its velocity falling by decelerationRate each second.
+		// After a drag the content glides on, its velocity falling to 0.135 of itself each second.
 		void Update()
 		{
 			if (dragging || velocity.y == 0f) {
 				return;
 			}
 			content.anchoredPosition = new Vector2(content.anchoredPosition.x, content.anchoredPosition.y + velocity.y * 0.02f);
-			velocity = velocity * (float)Math.Pow(decelerationRate, 0.02);
+			velocity = velocity * (float)Math.Pow(0.135, 0.02);
 			if (Math.Abs(velocity.y) < 1f) {
 				velocity = new Vector2(0f, 0f);
 			}
