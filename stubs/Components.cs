@@ -183,6 +183,7 @@ namespace UnityEngine
 					}
 					if (!a.isTrigger && !b.isTrigger) {
 						rb.transform.position = before[rb];
+						rb.velocity = Vector3.zero;
 					}
 				}
 			}

@@ -152,7 +152,7 @@ public class RunTests {
 	}
 
 	[Fact]
-	public void An_obstacle_touch_lets_a_corgi_fall_out_a_dolphin_knocks_it_out_at_once(){
+	public void An_obstacle_stops_a_corgi_until_it_falls_out_a_dolphin_knocks_it_out_at_once(){
 		using Play play = Running ();
 		CorgiController attacked = Front ().GetComponent<CorgiController> ();
 		GameObject dolphin = Ahead (play.game.gAttackObstacleDolphin, attacked.transform, 0f);
@@ -161,7 +161,7 @@ public class RunTests {
 		UnityEngine.Object.Destroy (dolphin);
 		play.Do ("frames 1");
 		CorgiController hit = Front ().GetComponent<CorgiController> ();
-		Ahead (play.game.gObstacleCrate, hit.transform, 0f);
+		GameObject crate = Ahead (play.game.gObstacleCrate, hit.transform, 0f);
 		play.Do ("frames 2");
 		Assert.False (hit.isDead);
 		Assert.True (play.Field<bool> (hit, "canDie"));
@@ -170,6 +170,10 @@ public class RunTests {
 		Assert.Equal (stuck, hit.transform.position.z, 2);
 		play.Do ("frames 150");
 		Assert.True (hit.isDead);
+		// Knocked out, nothing drives it: once the crate is gone it stays where it was stopped.
+		UnityEngine.Object.Destroy (crate);
+		play.Do ("frames 50");
+		Assert.Equal (stuck, hit.transform.position.z, 2);
 	}
 
 	[Fact]
