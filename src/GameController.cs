@@ -23,7 +23,8 @@ sealed class SaveDataBinder : SerializationBinder{
 			return typeof(bool[,]);
 		}
 		// Any other type name stops deserialization with this exception. Adding a field of a new
-		// type to SaveData therefore also needs a matching case here, or every Load will throw.
+		// type to SaveData therefore also needs a matching case here, or every Load will refuse
+		// the file.
 		throw new SerializationException("Unexpected type in save file: " + typeName);
 	}
 }
@@ -1908,11 +1909,17 @@ public class GameController : MonoBehaviour{
 		if (File.Exists (Application.persistentDataPath + "/game.sav")) {
 			BinaryFormatter bf = new BinaryFormatter ();
 			// With the binder set, a file that contains any other type throws
-			// SerializationException instead of loading.
+			// SerializationException; it is refused, as a corrupt one is, and the defaults stay.
 			bf.Binder = new SaveDataBinder ();
 			FileStream file = File.Open (Application.persistentDataPath + "/game.sav", FileMode.Open);
-			SaveData data = (SaveData)bf.Deserialize (file);
-			file.Close ();
+			SaveData data;
+			try {
+				data = (SaveData)bf.Deserialize (file);
+			} catch (SerializationException) {
+				return;
+			} finally {
+				file.Close ();
+			}
 			//distribute loaded data
 			coinBuyTallyA = data.coinBuyTallyA;
 			coinBuyTallyB = data.coinBuyTallyB;

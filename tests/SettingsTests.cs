@@ -140,7 +140,7 @@ public class SettingsTests {
 	}
 
 	[Fact]
-	public void A_save_file_holding_another_type_is_refused(){
+	public void A_save_file_holding_another_type_is_refused_and_the_game_goes_on_and_saves(){
 		using Play play = new Play ();
 		using (FileStream file = File.Create (Path.Combine (play.saveFolder, "game.sav"))) {
 #pragma warning disable SYSLIB0011
@@ -148,8 +148,11 @@ public class SettingsTests {
 #pragma warning restore SYSLIB0011
 		}
 		play.Do ("frames 1");
-		Assert.IsType<SerializationException> (Assert.Single (Engine.exceptions));
+		Assert.Empty (Engine.exceptions);
 		Assert.Equal (0, play.game.coinTotal);
+		Assert.Equal (129, UnityEngine.Object.FindObjectsOfType<UIBuyItemButtonController> ().Length);
+		play.game.toggle_lights ();
+		Assert.False (play.Saved ().shadowsOn);
 		SerializationBinder binder = (SerializationBinder)Activator.CreateInstance (typeof(GameController).Assembly.GetType ("SaveDataBinder"));
 		Assert.Throws<SerializationException> (() => binder.BindToType ("Game", "System.String"));
 		Assert.Equal (typeof(DateTime), binder.BindToType ("mscorlib", typeof(DateTime).FullName));
