@@ -161,7 +161,7 @@ public class UIAdButtonController : MonoBehaviour
 						animateSwitch = true;
 						
 						handComponent.rectTransform.anchoredPosition = new Vector3(100, 80, 0);
-						handComponent.rectTransform.rotation = new Quaternion(0, 0, 0, 0);
+						handComponent.rectTransform.rotation = Quaternion.identity;
 					}
 					else if (animateSwitch == true)
 					{
@@ -236,13 +236,19 @@ public class UIAdButtonController : MonoBehaviour
     }
     
     /// <summary>
-    /// Runs for any ShowResult, so skipped or failed ads also grant coins and start the cooldown.
+    /// Runs for any ShowResult and restores the time scale; only a finished ad grants coins and
+    /// starts the cooldown.
     /// </summary>
     private void HandleShowResult(ShowResult result)
     {
         if (Time.timeScale != 1)
         {
             Time.timeScale = 1;
+        }
+        
+        if (result != ShowResult.Finished)
+        {
+            return;
         }
     
 		moveText.transform.localPosition = new Vector3(1000, moveText.transform.localPosition.y, moveText.transform.localPosition.z);

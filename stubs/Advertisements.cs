@@ -1,10 +1,11 @@
 // Stand-in for the ads service (UnityEngine.Advertisements): an ad is always ready, and showing
-// one hands ShowResult.Finished to its callback on the next frame. No ads are shown.
+// one hands its result, Finished unless a test's own call sets another, to its callback on the
+// next frame. No ads are shown.
 using System;
 
 namespace UnityEngine.Advertisements
 {
-	public enum ShowResult { Finished }
+	public enum ShowResult { Skipped, Finished }
 
 	public class ShowOptions
 	{
@@ -13,11 +14,14 @@ namespace UnityEngine.Advertisements
 
 	public static class Advertisement
 	{
+		public static ShowResult result = ShowResult.Finished;
+
 		public static bool IsReady(string placementId) { return true; }
 
 		public static void Show(string placementId, ShowOptions showOptions)
 		{
-			Engine.Later(() => showOptions.resultCallback?.Invoke(ShowResult.Finished));
+			ShowResult shown = result;
+			Engine.Later(() => showOptions.resultCallback?.Invoke(shown));
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
 using Xunit;
 
@@ -44,7 +45,7 @@ public class ShopTests {
 	}
 
 	[Fact]
-	public void Rewarded_ad_pauses_pays_30_on_the_next_frame_and_lengthens_the_wait(){
+	public void Rewarded_ad_pauses_pays_30_when_finished_on_the_next_frame_and_lengthens_the_wait(){
 		using Play play = new Play ();
 		play.GameOver (0);
 		play.Do ("tap AdButton");
@@ -67,6 +68,19 @@ public class ShopTests {
 			turns[i] = play.game.adIncriment;
 		}
 		Assert.Equal (new [] { 3, 1, 2 }, turns);
+		int coins = play.game.coinTotal;
+		play.game.lastAd = DateTime.MinValue;
+		play.Do ("tap RestartButton", "frames 2");
+		play.game.menu_state_3 ();
+		Advertisement.result = ShowResult.Skipped;
+		try {
+			play.Do ("frames 30", "tap AdButton", "frames 1");
+		} finally {
+			Advertisement.result = ShowResult.Finished;
+		}
+		Assert.Equal (1f, Time.timeScale);
+		Assert.Equal (new [] { coins, 2 }, new [] { play.game.coinTotal, play.game.adIncriment });
+		Assert.Equal (DateTime.MinValue, play.game.lastAd);
 	}
 
 	[Fact]
