@@ -111,19 +111,19 @@ public class UIBigChestButtonController : MonoBehaviour
 								animationSwitchB = false;
 						
 								rectTransform.eulerAngles = new Vector3(0, 0, 0);
-								rectTransform.rotation = new Quaternion(0, 0, 0, 0);
+								rectTransform.rotation = Quaternion.identity;
 							}
 						}
 					}
 				}
 				else
 				{
-					rectTransform.rotation = new Quaternion(0, 0, 0, 0);
+					rectTransform.rotation = Quaternion.identity;
 				}
 			}
 			else
 			{
-				rectTransform.rotation = new Quaternion(0, 0, 0, 0);
+				rectTransform.rotation = Quaternion.identity;
 				
 				if (animationSwitchC == false && animationSwitchD == false)
 				{

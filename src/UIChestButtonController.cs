@@ -80,7 +80,7 @@ public class UIChestButtonController : MonoBehaviour {
                         animationSwitchA = false;
                         animationSwitchB = false;
                         rectTransform.eulerAngles = new Vector3(0, 0, 0);
-                        rectTransform.rotation = new Quaternion(0,0,0,0);
+                        rectTransform.rotation = Quaternion.identity;
                     }
                 }
             }
@@ -95,7 +95,7 @@ public class UIChestButtonController : MonoBehaviour {
             childText.text = "Need " + coinsNeeded + " More Coins!";
 
             //animation
-            rectTransform.rotation = new Quaternion(0,0,0,0);
+            rectTransform.rotation = Quaternion.identity;
         }
 
         // Menu states 1 and 3 place the chest at fixed spots; every other state moves it to the

@@ -131,9 +131,8 @@ public class UIFreeButtonController : MonoBehaviour {
                 {
                     animateSwitch = true;
                     handComponent.rectTransform.anchoredPosition = new Vector3(100, 80, 0f);
-                    // An all-zero quaternion is not a unit rotation; the other pose sets a -25
-                    // degree tilt through eulerAngles.
-                    handComponent.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+                    // Upright; the other pose sets a -25 degree tilt through eulerAngles.
+                    handComponent.transform.rotation = Quaternion.identity;
                 }
                 else
                 {

@@ -153,7 +153,7 @@ public class UIPointsButtonController : MonoBehaviour {
 				if (!animateSwitch) {
 					animateSwitch = true;
 					handComponent.rectTransform.anchoredPosition = new Vector3 (100, 80, 0);
-					handComponent.rectTransform.rotation = new Quaternion (0, 0, 0, 0);
+					handComponent.rectTransform.rotation = Quaternion.identity;
 				} else {
 					animateSwitch = false;
 					handComponent.rectTransform.anchoredPosition = new Vector3 (120, 105, 0);

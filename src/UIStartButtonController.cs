@@ -41,8 +41,7 @@ public class UIStartButtonController : MonoBehaviour {
             if (textComponent.text == string.Empty) {
                 textComponent.text = "Touch to Start";
                 handComponent.rectTransform.anchoredPosition = new Vector3(200, -400, 0);
-                // An all-zero quaternion is given here rather than Quaternion.identity.
-                handComponent.rectTransform.rotation = new Quaternion(0, 0, 0, 0);
+                handComponent.rectTransform.rotation = Quaternion.identity;
             } else {
                 textComponent.text = string.Empty;
                 handComponent.rectTransform.anchoredPosition = new Vector3(210, -375, 0);
