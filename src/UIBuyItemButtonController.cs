@@ -65,7 +65,7 @@ GameController gameController;
             Image imageComponent = GetComponent<Image>();
             imageComponent.enabled = showSprite;
             Button buttonComponent = GetComponent<Button>();
-            buttonComponent.enabled = showSprite;
+            buttonComponent.enabled = showSprite && buttonComponent.enabled;
 
             // The bounds check keeps itemID values past clothingUnlocks from being indexed here;
             // the swap returns at once because this object is destroyed.
@@ -93,7 +93,7 @@ GameController gameController;
 
             // Dark sprite marks an item the player cannot afford yet; the sprite is only refreshed
             // while the shop is hidden.
-            if (gameController.coinTotal < gameController.clothingUnlocks[itemID].coinPrice) {
+            if (itemID < gameController.clothingUnlocks.Length && gameController.coinTotal < gameController.clothingUnlocks[itemID].coinPrice) {
                 imageComponent.sprite = darkButton;
             } else {
                 imageComponent.sprite = brightButton;
@@ -138,7 +138,7 @@ GameController gameController;
             return;
         }
 
-        if (gameController.coinTotal < gameController.clothingUnlocks[itemID].coinPrice) {
+        if (itemID >= gameController.clothingUnlocks.Length || gameController.coinTotal < gameController.clothingUnlocks[itemID].coinPrice) {
             return;
         }
 

@@ -51,7 +51,7 @@ public class UIToggleItemButtonController : MonoBehaviour {
             Image graphicImage = GetComponent<Image>();
             graphicImage.enabled = clampToScreen;
             Button buttonButton = GetComponent<Button>();
-            buttonButton.enabled = clampToScreen;
+            buttonButton.enabled = clampToScreen && buttonButton.enabled;
 
             // An itemID past the unlock list leaves the entry as is with no toggle text set.
             if (itemID < gameController.clothingUnlocks.Length) {
