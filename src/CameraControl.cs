@@ -125,14 +125,14 @@ public class CameraControl : MonoBehaviour
 
     /// <summary>
     /// Moves the camera rig far below the scene, deeper on taller screens, e.g. height/width 2
-    /// gives s^4 = 16 and y = -5000 + 15000 = 10000; a square screen gives -5000.
+    /// gives ratio^4 = 16 and y = -5000 + 15000 = 10000; a square screen gives -5000.
     /// </summary>
     public void renderTextureRefocus()
     {
-        float q = Screen.width;
-        float r = Screen.height;
-        float s = r / q;
+        float screenWidth = Screen.width;
+        float screenHeight = Screen.height;
+        float ratio = screenHeight / screenWidth;
 
-        mainCameraParent.transform.position = new Vector3(0, -5000f - ((1f - (s * s * s * s)) * 1000f), 0);
+        mainCameraParent.transform.position = new Vector3(0, -5000f - ((1f - (ratio * ratio * ratio * ratio)) * 1000f), 0);
     }
 }

@@ -56,15 +56,15 @@ public class UIAdButtonController : MonoBehaviour
         // each frame.
         if (gameController.menuState == 3)
         {
-			float x, y, massive;
+			float screenWidth, screenHeight, ratio;
 			
-			x = (float)Screen.width;
-			y = (float)Screen.height;
+			screenWidth = Screen.width;
+			screenHeight = Screen.height;
 			// Height over width, so the target Y scales with aspect ratio. A 1080x1920 screen
 			// gives 1.78 and a target of about -612.
-			massive = y / x;
+			ratio = screenHeight / screenWidth;
 		
-			targetVector = new Vector3(250, (massive * -344), 0);
+			targetVector = new Vector3(250, (ratio * -344), 0);
 			
 			// Cooldown is 15 * adIncriment minutes since lastAd. With adIncriment 2, the button
 			// stays locked for 30 minutes. The !clicked check leaves the "+coins" text from

@@ -192,13 +192,13 @@ public class UIBigChestButtonController : MonoBehaviour
     
         if (gameController.menuState == 8)
         {
-			float x, y, massive;
+			float screenWidth, screenHeight, ratio;
 			
-			x = (float)Screen.width;
-			y = (float)Screen.height;
-			massive = y / x;
+			screenWidth = Screen.width;
+			screenHeight = Screen.height;
+			ratio = screenHeight / screenWidth;
 		
-			targetVector = new Vector3(0, (massive * -309), 0);
+			targetVector = new Vector3(0, (ratio * -309), 0);
 		}
         else 
         {
@@ -216,13 +216,13 @@ public class UIBigChestButtonController : MonoBehaviour
 		// Once opened, the chest drops lower to make room, overriding the state 8 target.
 		if (triggerChestEnding == true)
         {
-			float x, y, massive;
+			float screenWidth, screenHeight, ratio;
 			
-			x = (float)Screen.width;
-			y = (float)Screen.height;
-			massive = y / x;
+			screenWidth = Screen.width;
+			screenHeight = Screen.height;
+			ratio = screenHeight / screenWidth;
 		
-			targetVector = new Vector3(0, (massive * -600), 0);
+			targetVector = new Vector3(0, (ratio * -600), 0);
 		}
 		
 		if (rectTransform.anchoredPosition.x < targetVector.x - 5 || rectTransform.anchoredPosition.x > targetVector.x + 5)

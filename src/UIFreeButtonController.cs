@@ -45,12 +45,12 @@ public class UIFreeButtonController : MonoBehaviour {
 	void Update () {
         if (gameController.menuState == 3)
         {
-            float q = Screen.width;
-            float r = Screen.height;
-            float s = r / q;
+            float screenWidth = Screen.width;
+            float screenHeight = Screen.height;
+            float ratio = screenHeight / screenWidth;
 
-            // Target height scales with height/width, e.g. s = 2 gives y -898.
-            targetVector = new Vector3(250, s * -449, 0);
+            // Target height scales with height/width, e.g. ratio = 2 gives y -898.
+            targetVector = new Vector3(250, ratio * -449, 0);
             // While cooling down, the button parts are pushed to x 1000 and the plus text is
             // brought in to hold the countdown; after a click the "+coins" text stays until menu 1
             // resets it.

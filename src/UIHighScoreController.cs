@@ -37,13 +37,13 @@ public class UIHighScoreController : MonoBehaviour {
         localText.text = "High Score\n" + gameController.highScoreTotal;
         if (gameController.menuState == 3)
         {
-            float q = Screen.width;
-            float r = Screen.height;
-            float s = r / q;
+            float screenWidth = Screen.width;
+            float screenHeight = Screen.height;
+            float ratio = screenHeight / screenWidth;
 
-            // Height scales with height/width, e.g. s = 2 gives y -320, keeping the label in place
+            // Height scales with height/width, e.g. ratio = 2 gives y -320, keeping the label in place
             // on taller screens.
-            targetVector = new Vector3(0, s * -160, 0);
+            targetVector = new Vector3(0, ratio * -160, 0);
         }
         else { targetVector = new Vector3(0, 500, 0); }
 

@@ -37,12 +37,12 @@ public class UIItemButtonShellController : MonoBehaviour
     {
         if (gameController.menuState == 9)
         {
-            float q = Screen.width;
-            float r = Screen.height;
-            float s = r / q;
+            float screenWidth = Screen.width;
+            float screenHeight = Screen.height;
+            float ratio = screenHeight / screenWidth;
             
-            // Height scales with height/width, e.g. s = 2 gives y -556.
-            targetVector = new Vector3(-100, s * -278, 0);
+            // Height scales with height/width, e.g. ratio = 2 gives y -556.
+            targetVector = new Vector3(-100, ratio * -278, 0);
             // The button for the item just unlocked stays hidden; with itemID 0 this happens
             // whenever lastUnlock is 0.
             if (gameController.lastUnlock == itemID)

@@ -58,11 +58,11 @@ public class UIPointsButtonController : MonoBehaviour {
 		// about 1.78, giving a y of about -423.
 		if (gameController.menuState == 3) {
 
-			float clampedWidth = Screen.width;
-			float clampedHeight = Screen.height;
-			float denom = clampedHeight / clampedWidth;
+			float screenWidth = Screen.width;
+			float screenHeight = Screen.height;
+			float ratio = screenHeight / screenWidth;
 
-			targetVector = new Vector3 (250, denom * -238, 0);
+			targetVector = new Vector3 (250, ratio * -238, 0);
 
 			// Once the limit is reached and nothing was clicked this round, the button parts are
 			// pushed off to x 1000 and the countdown text is pulled in, matching the clicked
