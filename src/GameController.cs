@@ -960,10 +960,10 @@ public class GameController : MonoBehaviour{
 		stampedeTrigger = 0f;
 		introDogsTrigger = 0f;
 		//move camera to menu
-		Vector3 baseQuaternion;
-		baseQuaternion = new Vector3(gCamera.transform.position.x, gCamera.transform.position.y - 15.1f, gCamera.transform.position.z + 12f);
+		Vector3 menuCameraPosition;
+		menuCameraPosition = new Vector3(gCamera.transform.position.x, gCamera.transform.position.y - 15.1f, gCamera.transform.position.z + 12f);
 		// With t = 1, Lerp returns the target, so this is an instant snap to the menu view.
-		gFreeCamera.transform.position = Vector3.Lerp (gFreeCamera.transform.position, baseQuaternion, 1);
+		gFreeCamera.transform.position = Vector3.Lerp (gFreeCamera.transform.position, menuCameraPosition, 1);
 		gFreeCamera.transform.rotation = Quaternion.Lerp(gFreeCamera.transform.rotation, freeCamDefaultRotation, 1);
 	}
 	//transition to main game
@@ -1087,61 +1087,61 @@ public class GameController : MonoBehaviour{
 			chestTutorialDone = true;
 			return;
 		} else {
-			int wheelOfFortuneTarget = 0;
+			int lootTarget = 0;
 			// Roll 0 to 999: 0 to 99 (10%) gives a consumable, 100 to 599 (50%) a common, 600 to
 			// 899 (30%) an uncommon, and 900 to 999 (10%) a rare. Rolling an item already owned
 			// also gives a consumable.
-			int wheelOfFortuneAdditionalLootDicerToll = UnityEngine.Random.Range(0, 1000);
-			bool lootItemTag = false;
-			if(wheelOfFortuneAdditionalLootDicerToll >= 0 && wheelOfFortuneAdditionalLootDicerToll < 100){
+			int lootRoll = UnityEngine.Random.Range(0, 1000);
+			bool giveConsumable = false;
+			if(lootRoll >= 0 && lootRoll < 100){
 				//loses prize, has to win a item from prize wheel
-				lootItemTag = true;
-			}else if(wheelOfFortuneAdditionalLootDicerToll >= 100 && wheelOfFortuneAdditionalLootDicerToll < 600){
+				giveConsumable = true;
+			}else if(lootRoll >= 100 && lootRoll < 600){
 				//common item
-				wheelOfFortuneTarget = find_random_of_rarity("common");
-				if(clothingUnlocks[wheelOfFortuneTarget].unlocked == false){
-					clothingUnlocks[wheelOfFortuneTarget].unlocked = true;
-					clothingUnlocks[wheelOfFortuneTarget].toggledOn = true;
-					lastUnlock = wheelOfFortuneTarget;
-					Debug.Log(wheelOfFortuneTarget);
+				lootTarget = find_random_of_rarity("common");
+				if(clothingUnlocks[lootTarget].unlocked == false){
+					clothingUnlocks[lootTarget].unlocked = true;
+					clothingUnlocks[lootTarget].toggledOn = true;
+					lastUnlock = lootTarget;
+					Debug.Log(lootTarget);
 				}else{
-					lootItemTag = true;
+					giveConsumable = true;
 				}
-			}else if(wheelOfFortuneAdditionalLootDicerToll >= 600 && wheelOfFortuneAdditionalLootDicerToll < 900){
+			}else if(lootRoll >= 600 && lootRoll < 900){
 				//uncommon
-				wheelOfFortuneTarget = find_random_of_rarity("uncommon");
-				if(clothingUnlocks[wheelOfFortuneTarget].unlocked == false){
-					clothingUnlocks[wheelOfFortuneTarget].unlocked = true;
-					clothingUnlocks[wheelOfFortuneTarget].toggledOn = true;
-					lastUnlock = wheelOfFortuneTarget;
-					Debug.Log(wheelOfFortuneTarget);
+				lootTarget = find_random_of_rarity("uncommon");
+				if(clothingUnlocks[lootTarget].unlocked == false){
+					clothingUnlocks[lootTarget].unlocked = true;
+					clothingUnlocks[lootTarget].toggledOn = true;
+					lastUnlock = lootTarget;
+					Debug.Log(lootTarget);
 				}else{
-					lootItemTag = true;
+					giveConsumable = true;
 				}
-			}else if(wheelOfFortuneAdditionalLootDicerToll >= 900 && wheelOfFortuneAdditionalLootDicerToll < 1000){
+			}else if(lootRoll >= 900 && lootRoll < 1000){
 				//rare
-				wheelOfFortuneTarget = find_random_of_rarity("rare");
-				if(clothingUnlocks[wheelOfFortuneTarget].unlocked == false){
-					clothingUnlocks[wheelOfFortuneTarget].unlocked = true;
-					clothingUnlocks[wheelOfFortuneTarget].toggledOn = true;
-					lastUnlock = wheelOfFortuneTarget;
-					Debug.Log(wheelOfFortuneTarget);
+				lootTarget = find_random_of_rarity("rare");
+				if(clothingUnlocks[lootTarget].unlocked == false){
+					clothingUnlocks[lootTarget].unlocked = true;
+					clothingUnlocks[lootTarget].toggledOn = true;
+					lastUnlock = lootTarget;
+					Debug.Log(lootTarget);
 				}else{
-					lootItemTag = true;
+					giveConsumable = true;
 				}
 			}
-			if(lootItemTag == true){
+			if(giveConsumable == true){
 				//falsy, give a consumable
-				int wheelOfFortunePrizeWheelDicerToll = UnityEngine.Random.Range(0, 3);
-				if(wheelOfFortunePrizeWheelDicerToll == 0){
+				int consumableRoll = UnityEngine.Random.Range(0, 3);
+				if(consumableRoll == 0){
 					treatTotal++;
 					lastUnlock = -2;
 					Debug.Log("treat");
-				}else if(wheelOfFortunePrizeWheelDicerToll == 1){
+				}else if(consumableRoll == 1){
 					ballTotal++;
 					lastUnlock = -3;
 					Debug.Log("ball");
-				}else if(wheelOfFortunePrizeWheelDicerToll == 2){
+				}else if(consumableRoll == 2){
 					clockTotal++;
 					lastUnlock = -4;
 					Debug.Log("clock");
@@ -1157,21 +1157,21 @@ public class GameController : MonoBehaviour{
 	/// </summary>
 	private int find_random_of_rarity(string target){
 		//get the amount of items of this rarity that are in use
-		int collarCount = 0;
+		int matchCount = 0;
 		for (int i = 0; i < clothingUnlocks.Length; i++) {
 			if (clothingUnlocks [i].rarity == target && clothingUnlocks [i].inUse == true) {
-				collarCount++;
+				matchCount++;
 			}
 		}
 		int diceRoll = 0;
-		if (collarCount <= 0) {
+		if (matchCount <= 0) {
 			//there are none of this type, returning default value for skin
 			return defaultUnlock;
 		} else {
-			if (collarCount > 1) {
+			if (matchCount > 1) {
 				// Picks which match to take. For example, with 3 matches the roll is 0 to 2, and a
 				// roll of 1 selects the second matching item in table order.
-				diceRoll = UnityEngine.Random.Range (0, collarCount);
+				diceRoll = UnityEngine.Random.Range (0, matchCount);
 			}
 		}
 		int diceCurrent = 0;
@@ -1192,8 +1192,8 @@ public class GameController : MonoBehaviour{
 	//function for spawning objects
 	void spawn_obj(GameObject gObjectType, Vector3 gSpawnLocation){
 		// Keeps the prefab's own rotation. Only the position is given by the caller.
-		Quaternion quaternion = gObjectType.transform.rotation;
-		Instantiate(gObjectType, gSpawnLocation, quaternion);
+		Quaternion gSpawnRotation = gObjectType.transform.rotation;
+		Instantiate(gObjectType, gSpawnLocation, gSpawnRotation);
 	}
 	//function for spawning corgis
 	void init_corgis(){
@@ -1223,19 +1223,19 @@ public class GameController : MonoBehaviour{
 	//function for finding a random item id of select type
 	int find_random_of_type(string target){
 		//get the amount of items of this type that are unlocked and toggled on
-		int collarCount = 0;
+		int matchCount = 0;
 		for (int i = 0; i < clothingUnlocks.Length; i++) {
 			if (clothingUnlocks [i].unlockType == target && clothingUnlocks [i].unlocked == true && clothingUnlocks [i].toggledOn == true) {
-				collarCount++;
+				matchCount++;
 			}
 		}
 		int diceRoll = 0;
-		if (collarCount <= 0) {
+		if (matchCount <= 0) {
 			//there are none of this type, returning default value for skin
 			return defaultUnlock;
 		} else {
-			if (collarCount > 1) {
-				diceRoll = UnityEngine.Random.Range (0, collarCount);
+			if (matchCount > 1) {
+				diceRoll = UnityEngine.Random.Range (0, matchCount);
 			}
 		}
 		int diceCurrent = 0;

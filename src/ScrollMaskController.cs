@@ -18,15 +18,15 @@ public class ScrollMaskController : MonoBehaviour {
 	/// </summary>
 	void Update () {
 		if (gameController.menuState == 6) {
-			Image image2 = GetComponent<Image>();
-			image2.enabled = true;
-			Mask mask2 = GetComponent<Mask>();
-			mask2.enabled = true;
+			Image image = GetComponent<Image>();
+			image.enabled = true;
+			Mask mask = GetComponent<Mask>();
+			mask.enabled = true;
 		} else {
-			Image image2 = GetComponent<Image>();
-			image2.enabled = false;
-			Mask mask2 = GetComponent<Mask>();
-			mask2.enabled = false;
+			Image image = GetComponent<Image>();
+			image.enabled = false;
+			Mask mask = GetComponent<Mask>();
+			mask.enabled = false;
 		}
 	}
 }

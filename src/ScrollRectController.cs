@@ -16,15 +16,15 @@ public class ScrollRectController : MonoBehaviour {
 		// The scroll view and its image work only in menuState 6. Disabling the ScrollRect in
 		// other states stops it taking drag input behind other menus.
 		if (gameController.menuState == 6) {
-			Image image2 = GetComponent<Image>();
-			image2.enabled = true;
-			ScrollRect scrollRect2 = GetComponent<ScrollRect>();
-			scrollRect2.enabled = true;
+			Image image = GetComponent<Image>();
+			image.enabled = true;
+			ScrollRect scrollRect = GetComponent<ScrollRect>();
+			scrollRect.enabled = true;
 		} else {
-			Image image2 = GetComponent<Image>();
-			image2.enabled = false;
-			ScrollRect scrollRect2 = GetComponent<ScrollRect>();
-			scrollRect2.enabled = false;
+			Image image = GetComponent<Image>();
+			image.enabled = false;
+			ScrollRect scrollRect = GetComponent<ScrollRect>();
+			scrollRect.enabled = false;
 		}
 	}
 }

@@ -39,8 +39,8 @@ public class UIConfirmButtonController : MonoBehaviour {
 			float screenHeight = Screen.height;
 			// Scales the shown height by height over width so the button keeps a similar place
 			// across aspect ratios, e.g. 1920/1080 gives a Y of 512.
-			float screenRatio = screenHeight / screenWidth;
-			targetVector = new Vector3(0f,screenRatio * 288f,0f);
+			float ratio = screenHeight / screenWidth;
+			targetVector = new Vector3(0f,ratio * 288f,0f);
 			// Hides the button once the current item equals lastUnlock, which keeps it away after
 			// that item is bought.
 			if(gameController.lastUnlock == itemID){

@@ -38,20 +38,20 @@ public class UIToggleItemButtonController : MonoBehaviour {
         // shop.
         if (gameController.menuState == 6) { // in shop menu
             // clamp to screen
-            bool clampToScreen = true;
+            bool showSprite = true;
             if (transform.position.y > Screen.height + 100 || transform.position.y < -100) {
-                clampToScreen = false;
+                showSprite = false;
             }
             Text buttonText = transform.Find("ButtonText").GetComponent<Text>();
-            buttonText.enabled = clampToScreen;
+            buttonText.enabled = showSprite;
             Text toggleText = transform.Find("ToggleText").GetComponent<Text>();
-            toggleText.enabled = clampToScreen;
+            toggleText.enabled = showSprite;
             Image iconSprite = transform.Find("ItemIcon").GetComponent<Image>();
-            iconSprite.enabled = clampToScreen;
+            iconSprite.enabled = showSprite;
             Image graphicImage = GetComponent<Image>();
-            graphicImage.enabled = clampToScreen;
+            graphicImage.enabled = showSprite;
             Button buttonButton = GetComponent<Button>();
-            buttonButton.enabled = clampToScreen && buttonButton.enabled;
+            buttonButton.enabled = showSprite && buttonButton.enabled;
 
             // An itemID past the unlock list leaves the entry as is with no toggle text set.
             if (itemID < gameController.clothingUnlocks.Length) {
