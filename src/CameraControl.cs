@@ -7,7 +7,7 @@ using UnityEngine;
 public class CameraControl : MonoBehaviour
 {
     public GameObject followObject;   
-    private UIController uIController;
+    private UIController uiController;
     private GameController gameController;
     private Vector3 targetPosition;
     private Vector3 targetLook;
@@ -22,7 +22,7 @@ public class CameraControl : MonoBehaviour
         GameObject foundObject = GameObject.FindWithTag("GameController");
         if (foundObject != null)
         {
-            uIController = foundObject.GetComponent<UIController>();
+            uiController = foundObject.GetComponent<UIController>();
             gameController = foundObject.GetComponent<GameController>();
         }
 

@@ -362,7 +362,7 @@ public class GameController : MonoBehaviour{
 		int unlockCount = 0;
 		for(int i = 0; i < clothingUnlocks.Length; i++){
 			if(clothingUnlocks[i].inUse == true){
-				GameObject item = Instantiate(gBuyItemButton) as GameObject;
+				GameObject item = Instantiate(gBuyItemButton);
 				item.transform.SetParent(gScrollMenuLayer.transform);
 				RectTransform childTransform = item.GetComponent<RectTransform>();
 				// Row y = -(half height) + (index minus skipped items) × 200 + 100 + (number of
@@ -398,7 +398,7 @@ public class GameController : MonoBehaviour{
 			accum += Time.timeScale/Time.deltaTime;
 			++frames;
 			if( timeleft <= 0.0 ){
-				float fps = accum / (float)frames;
+				float fps = accum / frames;
 				// Shadows are dropped automatically only during play or later states and below 20
 				// fps. They are never turned back on here.
 				if(fps < 20f && menuState > 1 && shadowsOn == true){
@@ -1201,7 +1201,7 @@ public class GameController : MonoBehaviour{
 		for(int i = 0; i < gCorgiCount; i++){
 			// Range(-1, 1) on ints gives -1 or 0, and Range(15, 20) gives 15 to 19. Each corgi
 			// therefore starts 15 to 19 ahead of the camera.
-			gCorgis[i] = Instantiate(gLRCorgi, new Vector3(UnityEngine.Random.Range(-1, 1), 0f, gCamera.transform.position.z + UnityEngine.Random.Range(15, 20)), gLRCorgi.transform.rotation) as GameObject;
+			gCorgis[i] = Instantiate(gLRCorgi, new Vector3(UnityEngine.Random.Range(-1, 1), 0f, gCamera.transform.position.z + UnityEngine.Random.Range(15, 20)), gLRCorgi.transform.rotation);
 			CorgiController cc = gCorgis[i].GetComponent<CorgiController> ();
 			//set adornments
 			cc.dress_corgi(clothingUnlocks[find_random_of_type("skin")], clothingUnlocks[find_random_of_type("collar")], clothingUnlocks[find_random_of_type("hat")], clothingUnlocks[find_random_of_type("outfit")]);
@@ -1209,7 +1209,7 @@ public class GameController : MonoBehaviour{
 	}
 	//function for spawning leading corgi
 	void init_lead_corgi(){
-		gTitleCorgiA = Instantiate(gHRCorgi, gCamera.transform.position, gHRCorgi.transform.rotation) as GameObject;
+		gTitleCorgiA = Instantiate(gHRCorgi, gCamera.transform.position, gHRCorgi.transform.rotation);
 		LeadCorgiController lcc = gTitleCorgiA.GetComponent<LeadCorgiController> ();
 		//set adornments
 		if(lastUnlock > -1){

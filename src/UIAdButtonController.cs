@@ -80,7 +80,7 @@ public class UIAdButtonController : MonoBehaviour
 				movePlusText.transform.localPosition = new Vector3(-550, movePlusText.transform.localPosition.y, movePlusText.transform.localPosition.z);
 				
 				DateTime lastAdPlusLock = gameController.lastAd;
-				lastAdPlusLock = lastAdPlusLock.AddMinutes((double)(15 * gameController.adIncriment));
+				lastAdPlusLock = lastAdPlusLock.AddMinutes(15 * gameController.adIncriment);
 				TimeSpan adRemaining = lastAdPlusLock - gameController.currentSystemTime;
 				
 				movePlusText.text = "Watch again in ";

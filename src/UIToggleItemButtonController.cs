@@ -90,7 +90,7 @@ public class UIToggleItemButtonController : MonoBehaviour {
     /// </summary>
     public void change_to_buy() {
         // instantiate a new buy item button in same spot
-        GameObject newButton = Instantiate(gBuyItemButton) as GameObject;
+        GameObject newButton = Instantiate(gBuyItemButton);
         newButton.transform.SetParent(gameController.gScrollMenuLayer.transform);
         RectTransform rectTransform = newButton.GetComponent<RectTransform>();
         // Rows are 200 apart and centred on the list; with 4 items, item 0 sits at -400+0+100 =

@@ -18,9 +18,9 @@ public class WaterBaseController : MonoBehaviour {
         // Create various froth billboards to add to the movement of the waves
         Vector3 instantiatePosition = new Vector3(transform.position.x,0.2f,20.0f);
         // The froth copies start 100 units apart on z, at 20 and 120.
-        gFroth1 = (GameObject)Instantiate(gParticlesWaterFroth, instantiatePosition, gParticlesWaterFroth.transform.rotation);
+        gFroth1 = Instantiate(gParticlesWaterFroth, instantiatePosition, gParticlesWaterFroth.transform.rotation);
         instantiatePosition = new Vector3(transform.position.x,0.2f,120.0f);
-        gFroth2 = (GameObject)Instantiate(gParticlesWaterFroth, instantiatePosition, gParticlesWaterFroth.transform.rotation);
+        gFroth2 = Instantiate(gParticlesWaterFroth, instantiatePosition, gParticlesWaterFroth.transform.rotation);
 	}
 
 	void Update () {
