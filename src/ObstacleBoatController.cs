@@ -9,18 +9,18 @@ public class ObstacleBoatController : MonoBehaviour {
 	public Texture skin005;
 
 	void Start () {
-		// Integer Random.Range excludes its upper bound, so n is 0–4, one value per skin field.
-		int n = Random.Range(0,5);
+		// Integer Random.Range excludes its upper bound, so colourRandom is 0–4, one value per skin field.
+		int colourRandom = Random.Range(0,5);
 		Renderer rndr = GetComponent<MeshRenderer>();
-		if (n==0) {
+		if (colourRandom==0) {
 			rndr.material.mainTexture = skin001;
-		} else if (n==1) {
+		} else if (colourRandom==1) {
 			rndr.material.mainTexture = skin002;
-		} else if (n==2) {
+		} else if (colourRandom==2) {
 			rndr.material.mainTexture = skin003;
-		} else if (n==3) {
+		} else if (colourRandom==3) {
 			rndr.material.mainTexture = skin004;
-		} else if (n==4) {
+		} else if (colourRandom==4) {
 			rndr.material.mainTexture = skin005;
 		}
 	}

@@ -19,33 +19,33 @@ public class ObstacleTentController : MonoBehaviour {
 	public Texture skin012;
 
 	void Start () {
-		// The upper bound of 12 is exclusive, so n is 0–11. A new skin needs a higher bound and
+		// The upper bound of 12 is exclusive, so colourRandom is 0–11. A new skin needs a higher bound and
 		// another branch.
-		int n = Random.Range(0,12);
+		int colourRandom = Random.Range(0,12);
 		Renderer rndr = GetComponent<MeshRenderer>();
-		if (n==0) {
+		if (colourRandom==0) {
 			rndr.material.mainTexture = skin001;
-		} else if (n==1) {
+		} else if (colourRandom==1) {
 			rndr.material.mainTexture = skin002;
-		} else if (n==2) {
+		} else if (colourRandom==2) {
 			rndr.material.mainTexture = skin003;
-		} else if (n==3) {
+		} else if (colourRandom==3) {
 			rndr.material.mainTexture = skin004;
-		} else if (n==4) {
+		} else if (colourRandom==4) {
 			rndr.material.mainTexture = skin005;
-		} else if (n==5) {
+		} else if (colourRandom==5) {
 			rndr.material.mainTexture = skin006;
-		} else if (n==6) {
+		} else if (colourRandom==6) {
 			rndr.material.mainTexture = skin007;
-		} else if (n==7) {
+		} else if (colourRandom==7) {
 			rndr.material.mainTexture = skin008;
-		} else if (n==8) {
+		} else if (colourRandom==8) {
 			rndr.material.mainTexture = skin009;
-		} else if (n==9) {
+		} else if (colourRandom==9) {
 			rndr.material.mainTexture = skin010;
-		} else if (n==10) {
+		} else if (colourRandom==10) {
 			rndr.material.mainTexture = skin011;
-		} else if (n==11) {
+		} else if (colourRandom==11) {
 			rndr.material.mainTexture = skin012;
 		}
 	}

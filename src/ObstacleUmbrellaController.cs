@@ -13,21 +13,21 @@ public class ObstacleUmbrellaController : MonoBehaviour {
 	public Texture skin006;
 
 	void Start () {
-		int n = Random.Range(0,12);
+		int colourRandom = Random.Range(0,12);
 		// Renderer.material gives this umbrella its own material instance, so other umbrellas keep
 		// their textures.
 		Renderer rndr = GetComponent<MeshRenderer>();
-		if (n==0) {
+		if (colourRandom==0) {
 			rndr.material.mainTexture = skin001;
-		} else if (n==1) {
+		} else if (colourRandom==1) {
 			rndr.material.mainTexture = skin002;
-		} else if (n==2) {
+		} else if (colourRandom==2) {
 			rndr.material.mainTexture = skin003;
-		} else if (n==3) {
+		} else if (colourRandom==3) {
 			rndr.material.mainTexture = skin004;
-		} else if (n==4) {
+		} else if (colourRandom==4) {
 			rndr.material.mainTexture = skin005;
-		} else if (n==5) {
+		} else if (colourRandom==5) {
 			rndr.material.mainTexture = skin006;
 		}
 	}

@@ -15,8 +15,8 @@ public class SeagullController : MonoBehaviour {
 	        gameController = objGameController.GetComponent<GameController>();
 		}
 		gDistanceSphere = GameObject.FindWithTag("DistanceSphere");
-		float r = Random.Range(0.15f,0.3f);
-		transform.localScale = new Vector3(r,r,r);
+		float scaleRandom = Random.Range(0.15f,0.3f);
+		transform.localScale = new Vector3(scaleRandom,scaleRandom,scaleRandom);
 		transform.Rotate(new Vector3(0,-75,0));
 		state = 0;
 	}
@@ -51,8 +51,8 @@ public class SeagullController : MonoBehaviour {
 		// size.
 		if (transform.position.z < gDistanceSphere.transform.position.z-20) {
 			transform.position = new Vector3(transform.position.x,transform.position.y,gDistanceSphere.transform.position.z+40);
-			float r = Random.Range(0.15f,0.3f);
-			transform.localScale = new Vector3(r,r,r);
+			float scaleRandom = Random.Range(0.15f,0.3f);
+			transform.localScale = new Vector3(scaleRandom,scaleRandom,scaleRandom);
 		}
 	}
 }
