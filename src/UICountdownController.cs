@@ -27,50 +27,50 @@ public class UICountdownController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (gameController.menuState == 3) {
-			System.DateTime ad = gameController.lastAd;
-			ad = ad.AddMinutes(15.00);
-			System.DateTime lg = gameController.lastGift;
-			lg = lg.AddMinutes(30.00);
-			System.TimeSpan dAd = ad - gameController.currentSystemTime;
-			System.TimeSpan dLg = lg - gameController.currentSystemTime;
+			System.DateTime lastAdPlusLock = gameController.lastAd;
+			lastAdPlusLock = lastAdPlusLock.AddMinutes(15.00);
+			System.DateTime lastGiftPlusLock = gameController.lastGift;
+			lastGiftPlusLock = lastGiftPlusLock.AddMinutes(30.00);
+			System.TimeSpan adRemaining = lastAdPlusLock - gameController.currentSystemTime;
+			System.TimeSpan giftRemaining = lastGiftPlusLock - gameController.currentSystemTime;
 			// Shown only while both are still in the future; once either is ready the panel hides.
-			if(dAd.TotalSeconds > 0 && dLg.TotalSeconds > 0){
+			if(adRemaining.TotalSeconds > 0 && giftRemaining.TotalSeconds > 0){
 				targetVector = new Vector3(250f,575f,0f);
 				// Shows whichever is ready sooner, padded as HH:MM:SS, e.g. 4 minutes 7 seconds
 				// becomes 00:04:07.
-				if(dAd.TotalSeconds < dLg.TotalSeconds){
+				if(adRemaining.TotalSeconds < giftRemaining.TotalSeconds){
 					// Only the Hours part is used, so days are dropped; with waits of at most 30
 					// minutes this stays under one hour.
-					if(dAd.Hours < 10){
-						clockText.text = "0" + dAd.Hours + ":";
+					if(adRemaining.Hours < 10){
+						clockText.text = "0" + adRemaining.Hours + ":";
 					} else {
-						clockText.text = "" + dAd.Hours + ":";
+						clockText.text = "" + adRemaining.Hours + ":";
 					}
-					if(dAd.Minutes < 10){
-						clockText.text = clockText.text + "0" + dAd.Minutes + ":";
+					if(adRemaining.Minutes < 10){
+						clockText.text = clockText.text + "0" + adRemaining.Minutes + ":";
 					} else {
-						clockText.text = clockText.text + dAd.Minutes + ":";
+						clockText.text = clockText.text + adRemaining.Minutes + ":";
 					}
-					if(dAd.Seconds < 10){
-						clockText.text = clockText.text + "0" + dAd.Seconds;
+					if(adRemaining.Seconds < 10){
+						clockText.text = clockText.text + "0" + adRemaining.Seconds;
 					} else {
-						clockText.text = clockText.text + dAd.Seconds;
+						clockText.text = clockText.text + adRemaining.Seconds;
 					}
 				} else {
-					if(dLg.Hours < 10){
-						clockText.text = "0" + dLg.Hours + ":";
+					if(giftRemaining.Hours < 10){
+						clockText.text = "0" + giftRemaining.Hours + ":";
 					} else {
-						clockText.text = "" + dLg.Hours + ":";
+						clockText.text = "" + giftRemaining.Hours + ":";
 					}
-					if(dLg.Minutes < 10){
-						clockText.text = clockText.text + "0" + dLg.Minutes + ":";
+					if(giftRemaining.Minutes < 10){
+						clockText.text = clockText.text + "0" + giftRemaining.Minutes + ":";
 					} else {
-						clockText.text = clockText.text + dLg.Minutes + ":";
+						clockText.text = clockText.text + giftRemaining.Minutes + ":";
 					}
-					if(dLg.Seconds < 10){
-						clockText.text = clockText.text + "0" + dLg.Seconds;
+					if(giftRemaining.Seconds < 10){
+						clockText.text = clockText.text + "0" + giftRemaining.Seconds;
 					} else {
-						clockText.text = clockText.text + dLg.Seconds;
+						clockText.text = clockText.text + giftRemaining.Seconds;
 					}
 				}
 			} else {

@@ -64,31 +64,31 @@ public class UIFreeButtonController : MonoBehaviour {
 
                 // Hours are padded too, though the 30-minute cooldown keeps them at 0 in normal
                 // use.
-                System.TimeSpan tsForward = gameController.lastGift.AddMinutes(30) - gameController.currentSystemTime;
+                System.TimeSpan giftRemaining = gameController.lastGift.AddMinutes(30) - gameController.currentSystemTime;
                 movePlusText.text = "Free gift in ";
-                if (tsForward.Hours < 10)
+                if (giftRemaining.Hours < 10)
                 {
-                    movePlusText.text += "0" + tsForward.Hours + ":";
+                    movePlusText.text += "0" + giftRemaining.Hours + ":";
                 }
                 else
                 {
-                    movePlusText.text += tsForward.Hours + ":";
+                    movePlusText.text += giftRemaining.Hours + ":";
                 }
-                if (tsForward.Minutes < 10)
+                if (giftRemaining.Minutes < 10)
                 {
-                    movePlusText.text += "0" + tsForward.Minutes + ":";
-                }
-                else
-                {
-                    movePlusText.text += tsForward.Minutes + ":";
-                }
-                if (tsForward.Seconds < 10)
-                {
-                    movePlusText.text += "0" + tsForward.Seconds;
+                    movePlusText.text += "0" + giftRemaining.Minutes + ":";
                 }
                 else
                 {
-                    movePlusText.text += tsForward.Seconds;
+                    movePlusText.text += giftRemaining.Minutes + ":";
+                }
+                if (giftRemaining.Seconds < 10)
+                {
+                    movePlusText.text += "0" + giftRemaining.Seconds;
+                }
+                else
+                {
+                    movePlusText.text += giftRemaining.Seconds;
                 }
             }
         }

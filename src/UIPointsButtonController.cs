@@ -73,41 +73,41 @@ public class UIPointsButtonController : MonoBehaviour {
 				moveButtonImage.transform.localPosition = new Vector3(1000, moveButtonImage.transform.localPosition.y, moveButtonImage.transform.localPosition.z);
 				handComponent.transform.localPosition = new Vector3 (1000, moveButtonImage.transform.localPosition.y, moveButtonImage.transform.localPosition.z);
 				movePlusText.transform.localPosition = new Vector3(-550, movePlusText.transform.localPosition.y, movePlusText.transform.localPosition.z);
-				DateTime tempDate = gameController.lastScore;
+				DateTime lastScorePlusLock = gameController.lastScore;
 				// The next bonus comes 30 minutes after lastScore; a remaining time of 0:07:05
 				// shows as 00:07:05.
-				tempDate = tempDate.AddMinutes(30);
-				TimeSpan tempTime = tempDate - gameController.currentSystemTime;
+				lastScorePlusLock = lastScorePlusLock.AddMinutes(30);
+				TimeSpan scoreRemaining = lastScorePlusLock - gameController.currentSystemTime;
 
 				movePlusText.text = "More bonus in ";
 				
 				// Each field is zero-padded by hand to two digits; a negative remaining time gives
 				// negative parts that this does not pad.
-				if (tempTime.Hours < 10)
+				if (scoreRemaining.Hours < 10)
 				{
-					movePlusText.text += "0" + tempTime.Hours + ":";
+					movePlusText.text += "0" + scoreRemaining.Hours + ":";
 				}
 				else
 				{
-					movePlusText.text += tempTime.Hours + ":";
+					movePlusText.text += scoreRemaining.Hours + ":";
 				}
 				
-				if (tempTime.Minutes < 10)
+				if (scoreRemaining.Minutes < 10)
 				{
-					movePlusText.text += "0" + tempTime.Minutes + ":";
+					movePlusText.text += "0" + scoreRemaining.Minutes + ":";
 				}
 				else
 				{
-					movePlusText.text += tempTime.Minutes + ":";
+					movePlusText.text += scoreRemaining.Minutes + ":";
 				}
 				
-				if (tempTime.Seconds < 10)
+				if (scoreRemaining.Seconds < 10)
 				{
-					movePlusText.text += "0" + tempTime.Seconds;
+					movePlusText.text += "0" + scoreRemaining.Seconds;
 				}
 				else
 				{
-					movePlusText.text += tempTime.Seconds;
+					movePlusText.text += scoreRemaining.Seconds;
 				}
 			}
 
