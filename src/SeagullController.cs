@@ -26,16 +26,16 @@ public class SeagullController : MonoBehaviour {
 	}
 
 	void FixedUpdate() {
-		float x = 0.0f;
+		float xMove = 0.0f;
 		if (state==0) {
 			// Eases toward a point 5 units past the turn edge, so it still reaches ±25. For
 			// example, at x = 0 the step is 30/500 = 0.06.
-			x = (30-transform.position.x)/500; 
+			xMove = (30-transform.position.x)/500; 
 		}
 		if (state==1) {
-			x = (-30-transform.position.x)/500; 
+			xMove = (-30-transform.position.x)/500; 
 		}
-		transform.position = new Vector3(transform.position.x+x,transform.position.y,transform.position.z+gameController.highSpeed-transform.localScale.x/2);
+		transform.position = new Vector3(transform.position.x+xMove,transform.position.y,transform.position.z+gameController.highSpeed-transform.localScale.x/2);
 		// At an edge it snaps to the limit, turns back 150 degrees and reverses direction.
 		if (transform.position.x >= 25) {
 			transform.position = new Vector3(25,transform.position.y,transform.position.z);
