@@ -83,6 +83,8 @@ public class RunTests {
 
 	[Fact]
 	public void Coins_stop_spawning_at_30_per_window_until_30_minutes_pass(){
+		// Only some waves hold a coin, so the waves are made to come in one fixed order.
+		UnityEngine.Random.InitState (1);
 		using Play play = Running (g => { g.coinsGathered = 30; });
 		play.game.lastInGame = DateTime.Now;
 		Waves (play, 900, () => play.game.levelTutorialDone);
